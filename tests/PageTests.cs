@@ -1,0 +1,26 @@
+// The page's jobs, run through App as the host starts it and checked on the rendered page.
+using System.Linq;
+using System.Windows;
+using SilverlightApplication1;
+using Xunit;
+
+public class PageTests
+{
+    private static string Group(int i, bool viewedMore)
+    {
+        var more = viewedMore
+            ? string.Concat(Enumerable.Range(0, 5).Select(n => "  New Item " + n + "\n"))
+            : "  [View more]\n";
+        return string.Format("Item {0}\n  Item {0}.0\n  Item {0}.1\n", i) + more;
+    }
+
+    [Fact]
+    public void StartShowsThreeGroupsEachEndingInViewMore()
+    {
+        var app = new App();
+        Plugin.Start(app);
+
+        Assert.Equal(Group(0, false) + Group(1, false) + Group(2, false), Plugin.Render(app.RootVisual));
+    }
+
+}
