@@ -23,4 +23,14 @@ public class PageTests
         Assert.Equal(Group(0, false) + Group(1, false) + Group(2, false), Plugin.Render(app.RootVisual));
     }
 
+    [Fact]
+    public void ViewMoreReplacesOnlyItsOwnGroupsLink()
+    {
+        var app = new App();
+        Plugin.Start(app);
+        Plugin.Click(app.RootVisual, 2);
+
+        Assert.Equal(Group(0, false) + Group(1, true) + Group(2, false), Plugin.Render(app.RootVisual));
+    }
+
 }
