@@ -1,4 +1,6 @@
 // The page's jobs, run through App as the host starts it and checked on the rendered page.
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows;
 using SilverlightApplication1;
@@ -33,4 +35,15 @@ public class PageTests
         Assert.Equal(Group(0, false) + Group(1, true) + Group(2, false), Plugin.Render(app.RootVisual));
     }
 
+    [Fact]
+    public void UnhandledErrorIsReportedToThePageScript()
+    {
+        var console = new StringWriter();
+        Console.SetError(console);
+        var app = new App();
+        app.Startup += (sender, e) => throw new InvalidOperationException("a \"quoted\" word");
+        Plugin.Start(app);
+
+        Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application a 'quoted' word", console.ToString());
+    }
 }
