@@ -44,13 +44,13 @@ internal static class Xaml
         {
             var name = attribute.Name.LocalName;
             var info = type.GetEvent(name);
-            var property = type.GetProperty(name);
             if (info != null)
             {
                 info.AddEventHandler(target, Delegate.CreateDelegate(info.EventHandlerType, root, attribute.Value));
             }
             else
             {
+                var property = type.GetProperty(name);
                 property.SetValue(target, Value(attribute.Value, property.PropertyType, root, item));
             }
         }
