@@ -105,8 +105,8 @@ namespace SilverlightApplication1
         /// </summary>
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
-            var item1 = container as Telerik.Windows.Controls.RadPanelBarItem;
-            var parent = item1.ParentOfType<Telerik.Windows.Controls.RadPanelBarItem>();
+            var panelBarItem = container as Telerik.Windows.Controls.RadPanelBarItem;
+            var parent = panelBarItem.ParentOfType<Telerik.Windows.Controls.RadPanelBarItem>();
             var parentItems = parent.ItemsSource as System.Collections.ObjectModel.ObservableCollection<DataItem>;
             var templateItem = item as DataItem;
 
