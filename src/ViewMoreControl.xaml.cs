@@ -27,8 +27,8 @@ namespace SilverlightApplication1
             for (int i = 0; i < 5; i++)
             {
                 var newItem = new DataItem();
-                string index = string.Format("New Item {0}", i);
-                newItem.Title = index;
+                string title = string.Format("New Item {0}", i);
+                newItem.Title = title;
 
                 parentItems.Add(newItem);
             }
